@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class ShootingStarTrigger : MonoBehaviour
+{
+    public int LiveShoot = 4;
+    private int layerMask = 1 << 8;
+    private int DMGUP;
+ 
+    // Start is called before the first frame update
+    void Start()
+    {
+       
+        
+    }
+    
+    void FixedUpdate()
+    {
+
+        // Moves 40 units per second along its facing; Time.deltaTime returns the fixed step inside
+        // FixedUpdate.
+        transform.position += transform.forward * 40 * Time.deltaTime;
+
+    }
+    private void OnTriggerEnter(Collider other)    
+    {
+        StartParametr player = other.transform.GetComponent<StartParametr>();
+        if (player && other.gameObject.layer != layerMask)
+        {
+            // Each character with StartParametr loses 30 hit points per pass.
+            player.HitPoint -= 30;
+            LiveShoot--;
+            // With the default of 4, the fourth damaging hit removes the projectile.
+            if (LiveShoot == 0)
+            {
+                Destroy(gameObject);
+            }
+        }
+    }
+
+    
+}
