@@ -46,6 +46,38 @@ static class World
         return menu;
     }
 
+    // The game started as the example starts it, its first frame run.
+    public static MainMenyScr Play(params int[] slots)
+    {
+        Reset();
+        Save(slots);
+        Program.Start();
+        Engine.Frame();
+        return GameObject.Find("Forever").GetComponent<MainMenyScr>();
+    }
+
+    // Level Select, then the button at (x, y); the level's first frame is run.
+    public static Control Enter(float x = 500, float y = 360)
+    {
+        Click(500, 360);
+        Click(x, y);
+        Engine.Frame();
+        return GameObject.Find("Character")?.GetComponent<Control>();
+    }
+
+    public static void Click(float x, float y)
+    {
+        GUI.Click(x, y);
+        Engine.Frame();
+    }
+
+    public static void Key(KeyCode key)
+    {
+        Input.SetKey(key, true);
+        Engine.Frame();
+        Input.SetKey(key, false);
+    }
+
     public static void Frames(int n)
     {
         for (int i = 0; i < n; i++) Engine.Frame();
