@@ -82,7 +82,7 @@ namespace UnityEngine
 
         static float Wrap(float radians)
         {
-            float d = radians / Deg % 360f;
+            float d = radians / Deg % 360f + 0f;
             if (d < 0) d += 360f;
             return d >= 360f ? 0 : d;
         }

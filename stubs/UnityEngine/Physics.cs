@@ -12,7 +12,6 @@ namespace UnityEngine
         public Vector3 center => (min + max) / 2;
         public Vector3 Closest(Vector3 p) => new Vector3(Math.Clamp(p.x, min.x, max.x), Math.Clamp(p.y, min.y, max.y), Math.Clamp(p.z, min.z, max.z));
         public bool Holds(Vector3 p) => p.x >= min.x && p.x <= max.x && p.y >= min.y && p.y <= max.y && p.z >= min.z && p.z <= max.z;
-        public Box Moved(Vector3 d) => new Box { min = min + d, max = max + d };
     }
 
     public class Collider : Component
@@ -46,15 +45,23 @@ namespace UnityEngine
 
         internal override Box Box => new Box(transform.position + center, new Vector3(radius, height / 2, radius));
 
-        // Axis by axis; a step that would make the box overlap a solid collider of another object is not taken.
+        // Axis by axis; each step ends where the box would begin to overlap a solid collider of another object.
         public void Move(Vector3 motion)
         {
+            const float skin = 1e-4f;
             for (int axis = 0; axis < 3; axis++)
             {
-                var step = new Vector3(axis == 0 ? motion.x : 0, axis == 1 ? motion.y : 0, axis == 2 ? motion.z : 0);
-                Box from = Box, to = from.Moved(step);
-                if (!Physics.Colliders(Engine.objects).Any(c => c.gameObject != gameObject && !c.isTrigger && Physics.Overlap(to, c.Box) && !Physics.Overlap(from, c.Box)))
-                    transform.position += step;
+                float step = motion[axis];
+                var from = Box;
+                foreach (var c in Physics.Colliders(Engine.objects))
+                {
+                    var b = c.Box;
+                    if (c.gameObject == gameObject || c.isTrigger
+                        || !Enumerable.Range(0, 3).All(i => i == axis || (from.min[i] < b.max[i] - skin && from.max[i] > b.min[i] + skin))) continue;
+                    if (step > 0 && b.min[axis] >= from.max[axis] - skin) step = MathF.Min(step, MathF.Max(0, b.min[axis] - from.max[axis]));
+                    if (step < 0 && b.max[axis] <= from.min[axis] + skin) step = MathF.Max(step, MathF.Min(0, b.max[axis] - from.min[axis]));
+                }
+                transform.position += new Vector3(axis == 0 ? step : 0, axis == 1 ? step : 0, axis == 2 ? step : 0);
             }
         }
     }
