@@ -21,7 +21,7 @@ public class EnemyHealthTests
     [Fact]
     public void FireShotsKillTheBossWhoseVictoryReachesForever()
     {
-        var menu = World.Forever();
+        var menu = World.Play();
         var boss = Enemy("Body", 10, 60);
         boss.VictoryTimer = 50;
         var shot = FireShot();
@@ -38,7 +38,7 @@ public class EnemyHealthTests
     [Fact]
     public void ShotIsGoneAfterFourDamagingPassesAndOrdinaryEnemiesGiveNoVictory()
     {
-        var menu = World.Forever();
+        var menu = World.Play();
         World.Make("Wall", new Vector3(0, 1, 3), 2, true);
         var enemies = new[] { Enemy("A", 6, 100), Enemy("B", 10, 100), Enemy("C", 14, 100), Enemy("D", 18, 30), Enemy("E", 22, 100) };
         Object.Instantiate(FireShot(), new Vector3(0, 1, 0), Quaternion.identity);
@@ -53,7 +53,7 @@ public class EnemyHealthTests
     [Fact]
     public void DestroyedPartTakesItsDamageFromBody()
     {
-        World.Forever();
+        World.Play();
         var body = Enemy("Body", 10, 100);
         var part = World.Make("Part", new Vector3(5, 1, 10));
         part.AddComponent<DMGWhenDestroyed>().DamageNumber = 25;

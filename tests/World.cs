@@ -35,17 +35,6 @@ static class World
         return (Hero)new XmlSerializer(typeof(Hero)).Deserialize(file);
     }
 
-    // "Forever" with the menu, its first frame run, as the first scene would.
-    public static MainMenyScr Forever(params int[] slots)
-    {
-        Reset();
-        Save(slots);
-        Engine.Scenes["MainMeny"] = () => { };
-        var menu = new GameObject("Forever").AddComponent<MainMenyScr>();
-        Engine.Frame();
-        return menu;
-    }
-
     // The game started as the example starts it, its first frame run.
     public static MainMenyScr Play(params int[] slots)
     {

@@ -49,15 +49,14 @@ namespace UnityEngine
         public void Move(Vector3 motion)
         {
             const float skin = 1e-4f;
+            var solids = Physics.Colliders(Engine.objects).Where(c => c.gameObject != gameObject && !c.isTrigger).Select(c => c.Box).ToList();
             for (int axis = 0; axis < 3; axis++)
             {
                 float step = motion[axis];
                 var from = Box;
-                foreach (var c in Physics.Colliders(Engine.objects))
+                foreach (var b in solids)
                 {
-                    var b = c.Box;
-                    if (c.gameObject == gameObject || c.isTrigger
-                        || !Enumerable.Range(0, 3).All(i => i == axis || (from.min[i] < b.max[i] - skin && from.max[i] > b.min[i] + skin))) continue;
+                    if (!Enumerable.Range(0, 3).All(i => i == axis || (from.min[i] < b.max[i] - skin && from.max[i] > b.min[i] + skin))) continue;
                     if (step > 0 && b.min[axis] >= from.max[axis] - skin) step = MathF.Min(step, MathF.Max(0, b.min[axis] - from.max[axis]));
                     if (step < 0 && b.max[axis] <= from.min[axis] + skin) step = MathF.Max(step, MathF.Min(0, b.max[axis] - from.min[axis]));
                 }
