@@ -62,7 +62,8 @@ public static class Program
     {
         Console.WriteLine($"== {Application.loadedLevelName} ==");
         foreach (var drawn in GUI.Drawn) Console.WriteLine(drawn);
-        foreach (var o in Engine.Objects) Console.WriteLine($"{o.name} {o.transform.position}");
+        foreach (var o in Engine.Objects)
+            Console.WriteLine($"{o.name} {o.transform.position}" + (o.GetComponent<StartParametr>() is StartParametr enemy ? $" HP {enemy.HitPoint}" : ""));
     }
 
     // Prefabs are kept as inactive objects.

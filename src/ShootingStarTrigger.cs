@@ -9,6 +9,7 @@ public class ShootingStarTrigger : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
+        DMGUP = GameObject.Find("Character").transform.GetComponent<Control>().FIREDMGDUP;
        
         
     }
@@ -26,8 +27,8 @@ public class ShootingStarTrigger : MonoBehaviour
         StartParametr player = other.transform.GetComponent<StartParametr>();
         if (player && other.gameObject.layer != layerMask)
         {
-            // Each character with StartParametr loses 30 hit points per pass.
-            player.HitPoint -= 30;
+            // Each character with StartParametr loses 30 plus the Character's FIREDMGDUP per pass.
+            player.HitPoint -= 30 + DMGUP;
             LiveShoot--;
             // With the default of 4, the fourth damaging hit removes the projectile.
             if (LiveShoot == 0)

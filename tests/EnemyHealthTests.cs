@@ -13,35 +13,34 @@ public class EnemyHealthTests
 
     static StartParametr Enemy(string name, float z, int hitPoint)
     {
-        var enemy = World.Make(name, new Vector3(0, 1, z), 2).AddComponent<StartParametr>();
+        var enemy = World.Make(name, new Vector3(5, 1, z), 2).AddComponent<StartParametr>();
         enemy.HitPoint = hitPoint;
         return enemy;
     }
 
     [Fact]
-    public void FireShotsKillTheBossWhoseVictoryReachesForever()
+    public void FireShotsWithSavedBonusesKillTheBossWhoseVictoryReachesForever()
     {
-        var menu = World.Play();
-        var boss = Enemy("Body", 10, 60);
-        boss.VictoryTimer = 50;
-        var shot = FireShot();
-        Object.Instantiate(shot, new Vector3(0, 1, 0), Quaternion.identity);
-        World.Frames(20);
-        Assert.Equal(30, boss.HitPoint);
+        var menu = World.Play(22, 3, 24, 3);
+        World.Enter();
+        var boss = GameObject.Find("Body").GetComponent<StartParametr>();
+        Input.SetAxis("Fire1", 1);
+        World.Frames(30);
+        Assert.Equal(10, boss.HitPoint);
         Assert.True(menu.VictoryTimer < 0);
-        Object.Instantiate(shot, new Vector3(0, 1, 0), Quaternion.identity);
-        World.Frames(20);
+        World.Frames(60);
         Assert.True(boss == null);
-        Assert.InRange(menu.VictoryTimer, 40, 49);
+        Assert.InRange(menu.VictoryTimer, 80, 99);
     }
 
     [Fact]
     public void ShotIsGoneAfterFourDamagingPassesAndOrdinaryEnemiesGiveNoVictory()
     {
         var menu = World.Play();
-        World.Make("Wall", new Vector3(0, 1, 3), 2, true);
+        World.Enter();
+        World.Make("Wall", new Vector3(5, 1, 3), 2, true);
         var enemies = new[] { Enemy("A", 6, 100), Enemy("B", 10, 100), Enemy("C", 14, 100), Enemy("D", 18, 30), Enemy("E", 22, 100) };
-        Object.Instantiate(FireShot(), new Vector3(0, 1, 0), Quaternion.identity);
+        Object.Instantiate(FireShot(), new Vector3(5, 1, 0), Quaternion.identity);
         World.Frames(40);
         Assert.Equal(new[] { 70, 70, 70 }, new[] { enemies[0].HitPoint, enemies[1].HitPoint, enemies[2].HitPoint });
         Assert.True(enemies[3] == null);
