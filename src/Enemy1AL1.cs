@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Enemy1AL variant whose direction values are forced to 3 at the start of every step.
+/// Enemy1AL variant that stands until its first 80-step roll, then moves in the directions
+/// that it rolls.
 /// </summary>
 public class Enemy1AL1 : MonoBehaviour
 {
@@ -23,6 +24,9 @@ public class Enemy1AL1 : MonoBehaviour
     void Start()
     {
         layerMask = ~layerMask;
+        IIDir = 3;
+        IIDir2 = 3;
+        IIDir3 = 3;
     }
 
     void FixedUpdate()
@@ -32,12 +36,6 @@ public class Enemy1AL1 : MonoBehaviour
         transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(GameObject.Find("Character").transform.position - transform.position), 0.2f);//слежение за объектом
 
         //перемещения в любом направлении
-
-        IIDir = 3;
-        // All three direction values are set to 3 before the checks, and 3 matches no branch, so
-        // the directions rolled below never move the body.
-        IIDir2 = 3;
-        IIDir3 = 3;
 
         if (IIDir == 0)//вперёд
         {

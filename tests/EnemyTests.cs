@@ -38,11 +38,11 @@ public class EnemyTests
         };
         var starts = chasers.Select(e => e.transform.position).ToArray();
         World.Frames(79);
-        Assert.Equal(0, World.Count("Shot(Clone)"));
+        Assert.Equal((0, starts[1]), (World.Count("Shot(Clone)"), chasers[1].transform.position));
         World.Frames(11);
         Assert.Equal(3, World.Count("Shot(Clone)"));
         Assert.All(chasers, e => Assert.True(Faces(e.transform, target), e.name));
-        Assert.Equal(new[] { true, false, true, true }, chasers.Select((e, i) => Vector3.Distance(starts[i], e.transform.position) > 0.1f));
+        Assert.Equal(new[] { true, true, true, true }, chasers.Select((e, i) => Vector3.Distance(starts[i], e.transform.position) > 0.1f));
     }
 
     [Theory]
