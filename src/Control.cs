@@ -61,6 +61,8 @@ public class Control : MonoBehaviour {
 			if(MMS.knight.Bonus[i] == 6)		//СКОРОСТЬ ПЕРЕДВИЖЕНИЯ
 				speed++;
 		}
+		// The starting HP is the first sample, so a level start shows no heal overlay.
+		LastDmg = HitPoint;
 	}
 
 	void Update () {
@@ -106,6 +108,18 @@ public class Control : MonoBehaviour {
 				}
 			}
 		}
+
+		// Mouse deltas are per frame, so they are summed here and applied at the next tick.
+		// When fully inverted, (1 - 2*InversMode) is -1, so horizontal look and pitch mirror to
+		// match the upside-down view.
+		mx +=  Input.GetAxis ("Mouse X") * (1f - InversMode*2) * MousSense;		//ПОЛУЧЕНИЕ ДОП. ВВОДА С МЫШИ (ТОЛЬКО КУАТЕРНИОН)
+		// Pitch is clamped to [-90, 90] so the camera cannot roll over the top.
+		if(my <= 90 && my >= -90)
+			my +=  -Input.GetAxis ("Mouse Y") * MousSense;
+		if (my < -90)
+			my = -90;
+		if (my > 90)
+			my = 90;
 	}
 
 	void FixedUpdate() {
@@ -157,25 +171,15 @@ public class Control : MonoBehaviour {
 		float nx = Input.GetAxis("Horizontal");			//ВВОД С КЛАВЫ
 		float ny = Input.GetAxis("Vertical");
 
-		// When fully inverted, (1 - 2*InversMode) is -1, so horizontal look and pitch mirror to
-		// match the upside-down view.
-		mx +=  Input.GetAxis ("Mouse X") * (1f - InversMode*2) * MousSense;		//ПОЛУЧЕНИЕ ДОП. ВВОДА С МЫШИ (ТОЛЬКО КУАТЕРНИОН)
-		// Pitch is clamped to [-90, 90] so the camera cannot roll over the top.
-		if(my <= 90 && my >= -90)
-			my +=  -Input.GetAxis ("Mouse Y") * MousSense;
-		if (my < -90)
-			my = -90;
-		if (my > 90)
-			my = 90;
-
 		if (DeathTimer > 0) {	//ПРИ СМЕРТИ
 			nx = 0;
 			ny = 0;
 			mx = 0;
 			my = 0;
 		}
-		// About 60 ticks after death the menu switches to its Game Over panel (ESCOPEN 2).
-		if (DeathTimer == 60) {		//ПРИ ЗАВЕРШЕНИИ АНИМАЦИИ СМЕРТИ ВКЛЮЧИТЬ МЕНЮ ПРОИГРЫША
+		// DeathTimer counts frames and may pass 60 between ticks, so the first tick at 60 or more
+		// while the cursor is still hidden switches the menu to its Game Over panel (ESCOPEN 2).
+		if (DeathTimer >= 60 && !Cursor.visible) {		//ПРИ ЗАВЕРШЕНИИ АНИМАЦИИ СМЕРТИ ВКЛЮЧИТЬ МЕНЮ ПРОИГРЫША
 			GameObject.Find ("Forever").transform.GetComponent<MainMenyScr> ().ESCOPEN = 2;
 			Cursor.visible = true;
 		}
@@ -199,22 +203,25 @@ public class Control : MonoBehaviour {
 		// The crosshair's top-left corner sits at screen centre.
 		GUI.DrawTexture(new Rect(Screen.width/2, Screen.height/2, 3, 3), pricel);
 		if (DmgTimerEffect > 0) {	//ЭФФЕКТ УРОНА
-			GUI.color = GUI.color;
+			Color oldColor = GUI.color;
 			GUI.color = new Color(255f, 0, 0, 0.25f);
 
 			GUI.DrawTexture(new Rect(0, 0, 1900f, 1100f), DamageGraphic);
+			GUI.color = oldColor;
 		}
 		if (HealTimerEffect > 0) {	//ЭФФЕКТ ЛЕЧЕНИЯ
-			GUI.color = GUI.color;
+			Color oldColor = GUI.color;
 			GUI.color = new Color(0, 255f, 0, 0.25f);
 
 			GUI.DrawTexture(new Rect(0, 0, 1900f, 1100f), HealGraphic);
+			GUI.color = oldColor;
 		}
 		if (DeathTimer > 0) {	//ЭФФЕКТ СМЕРТИ
-			GUI.color = GUI.color;
+			Color oldColor = GUI.color;
 			GUI.color = new Color(255f, 0, 0, 0.25f);
 
 			GUI.DrawTexture(new Rect(0, 0, 1900f, 1100f), DamageGraphic);
+			GUI.color = oldColor;
 		}
 		GUI.TextField (new Rect (25f, 25f, 100f, 30f), "HP:" + HitPoint.ToString());  }
 }

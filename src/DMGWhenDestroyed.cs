@@ -24,9 +24,9 @@ public class DMGWhenDestroyed : MonoBehaviour
 
     private void OnDestroy()//при удаления главного объекта
     {
-        // OnDestroy also runs on scene unload, and Find returns null if the target is already
-        // gone.
-        StartParametr P = GameObject.Find(ObjName).transform.GetComponent<StartParametr>();//подключает компанент управления сцены(здоровье)
+        // OnDestroy also runs on scene unload; Find returns null if the target is already gone,
+        // and then nothing is damaged.
+        StartParametr P = GameObject.Find(ObjName)?.transform.GetComponent<StartParametr>();//подключает компанент управления сцены(здоровье)
         if (P)//если компанент не равен нулю
         {
             P.HitPoint = P.HitPoint - DamageNumber;//наслает дмг по первому хп

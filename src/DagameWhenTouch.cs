@@ -2,8 +2,7 @@ using UnityEngine;
 
 public class DagameWhenTouch : MonoBehaviour {
 	/// <summary>
-	/// 512 is the mask for layer 9. After inversion it is compared to a layer index, so the two
-	/// values almost never match.
+	/// 512 is the mask for layer 9. Inverted, it holds every layer but 9, so layer 9 is ignored.
 	/// </summary>
 	private int layerMask = 512;
 
@@ -19,7 +18,7 @@ public class DagameWhenTouch : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other) {
 		Control CH = other.GetComponent<Control>();
-		if (CH && other.gameObject.layer != layerMask) {	//ПРИ НАЛИЧИй ХАРАКТЕРИСТИКИ ПЕРСОНАЖА И ЕСЛИ ЭТО НЕ ИГНОРИРУЕМЫЙ СЛОЙ
+		if (CH && ((1 << other.gameObject.layer) & layerMask) != 0) {	//ПРИ НАЛИЧИй ХАРАКТЕРИСТИКИ ПЕРСОНАЖА И ЕСЛИ ЭТО НЕ ИГНОРИРУЕМЫЙ СЛОЙ
 			// Any touch with the player is lethal, and Control clamps HP to 0.
 			CH.HitPoint -= 5000;	//СМЕРТЕЛЬНЫЙ УРОН
 		}

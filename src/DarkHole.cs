@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Projectile that grows each frame and, on hitting something, raises nearby vertices of that
-/// object's mesh, then destroys itself.
+/// Projectile that grows each frame and, on hitting something with a mesh, raises nearby vertices
+/// of that object's mesh, then destroys itself.
 /// </summary>
 public class DarkHole : MonoBehaviour {
 	Mesh mesh;
@@ -18,8 +18,10 @@ public class DarkHole : MonoBehaviour {
 	}
 
 	void OnCollisionEnter(Collision collision) {		//ПРИ КАСАНИИ И ДЕФОРМАЦИИ
-		// Needs the hit object to have a MeshFilter. Reading .mesh gives this object its own mesh
-		// instance, so other objects are not deformed.
+		// A body without a MeshFilter, such as the player, is passed by. Reading .mesh gives the
+		// hit object its own mesh instance, so other objects are not deformed.
+		if (!collision.gameObject.GetComponent<MeshFilter>())
+			return;
 		mesh = collision.gameObject.GetComponent<MeshFilter>().mesh;
 
 		var vertices = mesh.vertices;

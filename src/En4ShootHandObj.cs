@@ -29,8 +29,8 @@ public class En4ShootHandObj : MonoBehaviour
     private void OnTriggerEnter(Collider other)//если происходит столкновение
     {
         Control Real1HP = other.GetComponent<Control>();//подключает компанент управления сцены(здоровье)
-        // Compares the layer index against the inverted mask.
-        if (Real1HP && other.gameObject.layer != layerMask)//если компанент не равен нулю и не равен слою
+        // The inverted mask holds every layer but 9.
+        if (Real1HP && ((1 << other.gameObject.layer) & layerMask) != 0)//если компанент не равен нулю и не равен слою
         {
             Real1HP.HitPoint = Real1HP.HitPoint - 10;
         }

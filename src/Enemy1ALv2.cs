@@ -38,7 +38,7 @@ using UnityEngine;
             transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(GameObject.Find("Character").transform.position - transform.position), 0.2f);//слежение за объектом
 
             //передвижение
-            Vector3 movement = transform.TransformDirection(new Vector3(speed * Time.deltaTime * IIDir, speed * Time.deltaTime * IIDir2, speed * Time.deltaTime * IIDir3));//перемещение по координатам
+            Vector3 movement = transform.TransformDirection(new Vector3(speed * Time.deltaTime * IIDir, speed * Time.deltaTime * IIDir2, speed * Time.deltaTime * IIDir3) * SpeedMode);//перемещение по координатам
             // Move applies collisions, so obstacles stop the body instead of letting it pass
             // through.
             controller.Move(movement);//применение для компанента движения
@@ -48,8 +48,7 @@ using UnityEngine;
             Timer2++;
             TimerPhase++;//таймер для II
 
-            // SpeedMode ramps up on steps 2..40 and down on 41..79; it does not feed the movement
-            // of this variant.
+            // SpeedMode ramps up on steps 2..40 and down on 41..79, speeding and slowing the movement.
             if (TimerPhase < 80 & TimerPhase > 40)//замедление во 2 фазе
             {
                 SpeedMode -= 0.025f;
@@ -84,14 +83,14 @@ using UnityEngine;
                     }
                     else
                     {
-                        IIDir = -1;//вниз
+                        IIDir = 1;//вправо, от стены слева
                     }
                 }
                 else//в других случаях
                 {
                     if (!Physics.Raycast(transform.position, transform.right * -1, 5f, layerMask))//проверка рейкаста для горизонтал перемещ
                     {
-                        IIDir = 1;//влево
+                        IIDir = -1;//влево, от стены справа
                     }
                     else
                     {

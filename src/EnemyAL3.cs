@@ -32,14 +32,14 @@ public class EnemyAL3 : MonoBehaviour
         transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.LookRotation(GameObject.Find("Character").transform.position - transform.position), 0.2f);//слежение за объектом
 
         //передвижение
-        Vector3 movement = transform.TransformDirection(new Vector3(speed * Time.deltaTime * IIDir, speed * Time.deltaTime * IIDir2, speed * Time.deltaTime * IIDir3));//перемещение по координатам
+        Vector3 movement = transform.TransformDirection(new Vector3(speed * Time.deltaTime * IIDir, speed * Time.deltaTime * IIDir2, speed * Time.deltaTime * IIDir3) * SpeedMode);//перемещение по координатам
         controller.Move(movement);//применение для компанента движения
 
         Timer++;//таймер на передвижения
         Timer2++;
         TimerPhase++;//таймер для II
 
-        // SpeedMode changes here but does not feed the movement.
+        // SpeedMode speeds the movement up on steps 2..40 and slows it on 41..79.
         if (TimerPhase < 80 & TimerPhase > 40)//замедление во 2 фазе
         {
             SpeedMode -= 0.025f;
@@ -75,14 +75,14 @@ public class EnemyAL3 : MonoBehaviour
                 }
                 else
                 {
-                    IIDir = -1;//вниз
+                    IIDir = 1;//вправо, от стены слева
                 }
             }
             else//в других случаях
             {
                 if (!Physics.Raycast(transform.position, transform.right * -1, 12f, layerMask))//проверка рейкаста для горизонтал перемещ
                 {
-                    IIDir = 1;//влево
+                    IIDir = -1;//влево, от стены справа
                 }
                 else
                 {

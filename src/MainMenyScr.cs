@@ -41,7 +41,7 @@ public class MainMenyScr : MonoBehaviour {
 	}
 
 	void Update () {
-		if (Input.GetKeyDown (KeyCode.Escape) && SubMainMeny == 3 ) {	//ОТКРЫТИЕ ЭСКАПА
+		if (Input.GetKeyDown (KeyCode.Escape) && SubMainMeny == 3 && ESCOPEN != 2) {	//ОТКРЫТИЕ ЭСКАПА
 			if(ESCOPEN == 1) {
 				ESCOPEN = 0;
 				Cursor.visible = false;

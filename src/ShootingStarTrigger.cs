@@ -25,9 +25,9 @@ public class ShootingStarTrigger : MonoBehaviour
     private void OnTriggerEnter(Collider other)    
     {
         StartParametr player = other.transform.GetComponent<StartParametr>();
-        if (player && other.gameObject.layer != layerMask)
+        if (player && ((1 << other.gameObject.layer) & layerMask) == 0)
         {
-            // Each character with StartParametr loses 30 plus the Character's FIREDMGDUP per pass.
+            // Each character with StartParametr, but none on layer 8, loses 30 plus the Character's FIREDMGDUP per pass.
             player.HitPoint -= 30 + DMGUP;
             LiveShoot--;
             // With the default of 4, the fourth damaging hit removes the projectile.

@@ -26,7 +26,7 @@ public class TriggerDMG : MonoBehaviour
         Control player = other.GetComponent<Control>();
 
         
-        if (player && other.gameObject.layer != layerMask)
+        if (player && ((1 << other.gameObject.layer) & layerMask) != 0)
         {
             // Damage applies once per entry, not while the collider stays inside.
             player.HitPoint -= Damage;

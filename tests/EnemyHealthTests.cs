@@ -34,15 +34,17 @@ public class EnemyHealthTests
     }
 
     [Fact]
-    public void ShotIsGoneAfterFourDamagingPassesAndOrdinaryEnemiesGiveNoVictory()
+    public void ShotSkipsLayerEightIsGoneAfterFourDamagingPassesAndOrdinaryEnemiesGiveNoVictory()
     {
         var menu = World.Play();
         World.Enter();
         World.Make("Wall", new Vector3(5, 1, 3), 2, true);
+        var onLayerEight = Enemy("Eight", 2, 100);
+        onLayerEight.gameObject.layer = 8;
         var enemies = new[] { Enemy("A", 6, 100), Enemy("B", 10, 100), Enemy("C", 14, 100), Enemy("D", 18, 30), Enemy("E", 22, 100) };
         Object.Instantiate(FireShot(), new Vector3(5, 1, 0), Quaternion.identity);
         World.Frames(40);
-        Assert.Equal(new[] { 70, 70, 70 }, new[] { enemies[0].HitPoint, enemies[1].HitPoint, enemies[2].HitPoint });
+        Assert.Equal(new[] { 100, 70, 70, 70 }, new[] { onLayerEight.HitPoint, enemies[0].HitPoint, enemies[1].HitPoint, enemies[2].HitPoint });
         Assert.True(enemies[3] == null);
         Assert.Equal(100, enemies[4].HitPoint);
         Assert.Equal(0, World.Count("FireShot(Clone)"));

@@ -45,6 +45,18 @@ public class EnemyTests
         Assert.Equal(new[] { true, true, true, true }, chasers.Select((e, i) => Vector3.Distance(starts[i], e.transform.position) > 0.1f));
     }
 
+    [Fact]
+    public void ChaserStepsAwayFromAWallOnOneSide()
+    {
+        Level();
+        var chaser = Enemy<Enemy1ALv2>(new Vector3(0, 3, 20), "Shot", true);
+        World.Make("Wall", new Vector3(3, 3, 20), 1);
+        World.Frames(80);
+        float x = chaser.transform.position.x;
+        World.Frames(10);
+        Assert.True(chaser.transform.position.x < x - 0.1f);
+    }
+
     [Theory]
     [InlineData(0, true)]
     [InlineData(9, false)]

@@ -76,6 +76,7 @@ public class MenuTests
         Input.SetAxis("Mouse X", 30);
         World.Frames(1);
         Input.SetAxis("Mouse X", 0);
+        World.Frames(1);
         var pose = (control.transform.position, control.transform.eulerAngles.y);
         World.Key(KeyCode.R);
         var shot = GameObject.Find("ApocalipsShot(Clone)");

@@ -68,11 +68,12 @@ public class PlayerTests
         Input.SetAxis("Mouse X", 20);
         Input.SetAxis("Mouse Y", -400);
         World.Frames(2);
+        Input.SetAxis("Mouse X", 0);
+        World.Frames(1);
         var camera = GameObject.Find("MainCamera").transform;
         Assert.Equal(20f, control.transform.eulerAngles.y, 2);
         Assert.Equal(90f, camera.eulerAngles.x, 2);
         Assert.Equal(camera.position.ToString(), (control.transform.position + new Vector3(0, 0.6f, 0)).ToString());
-        Input.SetAxis("Mouse X", 0);
         Input.SetAxis("Mouse Y", 400);
         World.Frames(2);
         Assert.Equal(270f, camera.eulerAngles.x, 2);
@@ -101,6 +102,7 @@ public class PlayerTests
         Input.SetAxis("Mouse X", 10);
         World.Frames(1);
         Input.SetAxis("Mouse X", 0);
+        World.Frames(1);
         Assert.InRange(control.transform.eulerAngles.y, 345f, 352f);
         World.Frames(100);
         Assert.Equal(3.25f, control.transform.position.y, 2);

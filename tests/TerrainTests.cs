@@ -29,12 +29,15 @@ public class TerrainTests
     }
 
     [Fact]
-    public void IceShotGrowsThenLiftsOnlyItsOwnCopyOfTheGroundMeshNearTheContact()
+    public void IceShotPassesTheCharacterGrowsThenLiftsOnlyItsOwnCopyOfTheGroundMeshNearTheContact()
     {
         World.Play();
         World.Enter();
         var filter = GameObject.Find("Ground").GetComponent<MeshFilter>();
         var shared = filter.sharedMesh;
+        var stderr = System.Console.Error;
+        var errors = new System.IO.StringWriter();
+        System.Console.SetError(errors);
         Input.SetAxis("Fire2", 1);
         World.Frames(1);
         Input.SetAxis("Fire2", 0);
@@ -43,6 +46,8 @@ public class TerrainTests
         Assert.Equal(1.2f, hole.transform.localScale.x, 3);
         Assert.True(shared.vertices.All(v => v.y == 0));
         World.Frames(90);
+        System.Console.SetError(stderr);
+        Assert.Equal("", errors.ToString());
         Assert.True(hole == null);
         Assert.NotSame(shared, filter.sharedMesh);
         Assert.True(shared.vertices.All(v => v.y == 0));
